@@ -140,6 +140,7 @@ public class Level_Info : MonoBehaviour
 				return;
 			}
 			GameManager.myScript.CurrentGameState = GameManager.GameState.LevelComplete;
+			GameManager.myScript.LevelComplete_In();
 		}
 	}
 
