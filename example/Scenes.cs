@@ -83,9 +83,8 @@ public static class Scenes
 		if (bike == null || bike.CurrentBikeState != BikeManager.Bikestate.BikeMoving) return;
 		float z = bike.MyPlayer.transform.localPosition.z;
 		if (z >= GameManager.myScript.CurrenTile.transform.localPosition.z) Touch("Tile");
-		// The checkpoints stand on the timed rides only: a ride with no timer loaded passes none.
 		foreach (LoadTime point in checkPoints.ToArray())
-			if (point != null && bike.Is_TimerLoaded && z >= point.transform.localPosition.z)
+			if (point != null && z >= point.transform.localPosition.z)
 			{
 				checkPoints.Remove(point);
 				point.OnTriggerEnter(bike.GetComponent<Collider>());

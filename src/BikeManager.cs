@@ -81,28 +81,37 @@ public class BikeManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Career and daily missions: a time-based level adds its next checkpoint interval, a
-	/// mission-based level loads its mission time. Any other ride gets TimeTrail_Time.
+	/// Time trial loads TimeTrail_Time. In career and daily missions a time-based level loads its
+	/// first interval and each later call (a checkpoint) adds the next one, while a mission-based
+	/// level loads its mission time once. Other rides have no timer.
 	/// </summary>
 	public void LoadTimer(){
-		Is_TimerLoaded=true;
 		int Mode=GameManager.myScript.Selected_GameMode;
-		if((Mode==1 || Mode==5) && Level_Info.myScript!=null && Level_Info.myScript.m_LevelType==Level_Info.e_LevelType.TimeBased)
-		{
-			if(TimerNo<Level_Info.myScript.m_TimeBasedInfo.mi_Timeintervels.Length)
-			{
-				mf_Timer+=Level_Info.myScript.m_TimeBasedInfo.mi_Timeintervels[TimerNo];
-				TimerNo++;
-			}
-		}
-		else if((Mode==1 || Mode==5) && Level_Info.myScript!=null && Level_Info.myScript.m_LevelType==Level_Info.e_LevelType.MissionBased)
-		{
-			mf_Timer=Level_Info.myScript.m_missionInfo.mi_MissionTime;
-		}
-		else
+		Level_Info Level=Level_Info.myScript;
+		if(Mode==3)
 		{
 			mf_Timer=TimeTrail_Time;
 		}
+		else if((Mode==1 || Mode==5) && Level!=null && Level.m_LevelType==Level_Info.e_LevelType.TimeBased)
+		{
+			if(Is_TimerLoaded)
+			{
+				TimerNo++;
+			}
+			if(TimerNo<Level.m_TimeBasedInfo.mi_Timeintervels.Length)
+			{
+				mf_Timer+=Level.m_TimeBasedInfo.mi_Timeintervels[TimerNo];
+			}
+		}
+		else if((Mode==1 || Mode==5) && Level!=null && Level.m_LevelType==Level_Info.e_LevelType.MissionBased && !Is_TimerLoaded)
+		{
+			mf_Timer=Level.m_missionInfo.mi_MissionTime;
+		}
+		else
+		{
+			return;
+		}
+		Is_TimerLoaded=true;
 	}
 
 	/// <summary>
