@@ -13,6 +13,7 @@ public class iTween : MonoBehaviour {
 
 	static readonly string[] AxisNames = { "x", "y", "z" };
 	static readonly System.Random random = new System.Random();
+	static readonly System.Collections.Generic.List<iTween> running = new System.Collections.Generic.List<iTween>();
 
 	Kind kind;
 	float duration, delay, elapsed;
@@ -103,6 +104,15 @@ public class iTween : MonoBehaviour {
 			return;
 		if (!begun) {
 			begun = true;
+			// As in iTween, a move or scale that begins stops the one of its kind still running on
+			// the object, so the newest call wins.
+			running.RemoveAll(other => other == null || other.finished);
+			foreach (iTween other in running.ToArray())
+				if (other.gameObject == gameObject && other.kind == kind && kind != Kind.Value && kind != Kind.Shake) {
+					other.finished = true;
+					Destroy(other);
+				}
+			running.Add(this);
 			if (kind == Kind.Move || kind == Kind.Shake)
 				start = transform.localPosition;
 			else if (kind == Kind.Scale)
