@@ -125,9 +125,9 @@ namespace UnityEngine
 			Loads++;
 		}
 
-		internal static void Schedule(MonoBehaviour owner, string method, float delay, float repeat, IEnumerator routine)
+		internal static void Schedule(MonoBehaviour owner, string method, float delay, float repeat)
 		{
-			timers.Add(new Timer { owner = owner, method = method, due = clock + delay, repeat = repeat, routine = routine });
+			timers.Add(new Timer { owner = owner, method = method, due = clock + delay, repeat = repeat });
 		}
 
 		// Runs a coroutine to its next yield and schedules the rest.

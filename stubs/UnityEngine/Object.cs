@@ -44,8 +44,7 @@ namespace UnityEngine
 		/// copied and pointed at the clone) and wakes the clone at once.</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = original as GameObject;
-			if (original is Component oc) source = oc.gameObject;
+			GameObject source = (GameObject)original;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
 			GameObject clone = CloneTree(source, null, map);
 			foreach (KeyValuePair<Object, Object> pair in map)
@@ -54,7 +53,7 @@ namespace UnityEngine
 			clone.transform.localPosition = position;
 			clone.transform.localRotation = rotation;
 			if (clone.activeInHierarchy) Engine.Activated(clone);
-			return original is Component ? map[original] : clone;
+			return clone;
 		}
 
 		static GameObject CloneTree(GameObject source, Transform parent, Dictionary<Object, Object> map)
@@ -219,11 +218,11 @@ namespace UnityEngine
 
 		public static void print(object message) { Debug.Log(message); }
 
-		public void Invoke(string methodName, float time) { Engine.Schedule(this, methodName, time, -1f, null); }
+		public void Invoke(string methodName, float time) { Engine.Schedule(this, methodName, time, -1f); }
 
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{
-			Engine.Schedule(this, methodName, time, repeatRate, null);
+			Engine.Schedule(this, methodName, time, repeatRate);
 		}
 
 		public void CancelInvoke(string methodName) { Engine.timers.RemoveAll(t => t.owner == (object)this && t.method == methodName && t.routine == null); }
