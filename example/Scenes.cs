@@ -360,9 +360,7 @@ public static class Scenes
 
 	static GameObject[] Blanks(string name, Component owner, int count)
 	{
-		GameObject[] blanks = new GameObject[count];
-		for (int i = 0; i < count; i++) blanks[i] = Many<Image>(name, owner, 1)[0].gameObject;
-		return blanks;
+		return Array.ConvertAll(Many<Image>(name, owner, count), image => image.gameObject);
 	}
 
 	static T[] Many<T>(string name, Component owner, int count) where T : Component, new()
@@ -384,7 +382,8 @@ public static class Scenes
 		{
 			if (field.GetValue(owner) != null || field.IsDefined(typeof(HideInInspector))) continue;
 			if (field.FieldType == typeof(Sprite)) field.SetValue(owner, new Sprite());
-			else if (field.FieldType == typeof(GameObject) || field.FieldType == typeof(Image)) field.SetValue(owner, field.FieldType == typeof(Image) ? (object)Many<Image>(field.Name, owner, 1)[0] : Blanks(field.Name, owner, 1)[0]);
+			else if (field.FieldType == typeof(GameObject)) field.SetValue(owner, Blanks(field.Name, owner, 1)[0]);
+			else if (field.FieldType == typeof(Image)) field.SetValue(owner, Many<Image>(field.Name, owner, 1)[0]);
 			else if (field.FieldType == typeof(Text)) field.SetValue(owner, Many<Text>(field.Name, owner, 1)[0]);
 		}
 	}

@@ -88,11 +88,12 @@ public class BikeManager : MonoBehaviour {
 	public void LoadTimer(){
 		int Mode=GameManager.myScript.Selected_GameMode;
 		Level_Info Level=Level_Info.myScript;
+		bool Is_Mission=(Mode==1 || Mode==5) && Level!=null;
 		if(Mode==3)
 		{
 			mf_Timer=TimeTrail_Time;
 		}
-		else if((Mode==1 || Mode==5) && Level!=null && Level.m_LevelType==Level_Info.e_LevelType.TimeBased)
+		else if(Is_Mission && Level.m_LevelType==Level_Info.e_LevelType.TimeBased)
 		{
 			if(Is_TimerLoaded)
 			{
@@ -103,7 +104,7 @@ public class BikeManager : MonoBehaviour {
 				mf_Timer+=Level.m_TimeBasedInfo.mi_Timeintervels[TimerNo];
 			}
 		}
-		else if((Mode==1 || Mode==5) && Level!=null && Level.m_LevelType==Level_Info.e_LevelType.MissionBased && !Is_TimerLoaded)
+		else if(Is_Mission && Level.m_LevelType==Level_Info.e_LevelType.MissionBased && !Is_TimerLoaded)
 		{
 			mf_Timer=Level.m_missionInfo.mi_MissionTime;
 		}

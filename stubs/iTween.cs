@@ -106,13 +106,15 @@ public class iTween : MonoBehaviour {
 			begun = true;
 			// As in iTween, a move or scale that begins stops the one of its kind still running on
 			// the object, so the newest call wins.
-			running.RemoveAll(other => other == null || other.finished);
-			foreach (iTween other in running.ToArray())
-				if (other.gameObject == gameObject && other.kind == kind && kind != Kind.Value && kind != Kind.Shake) {
-					other.finished = true;
-					Destroy(other);
-				}
-			running.Add(this);
+			if (kind == Kind.Move || kind == Kind.Scale) {
+				running.RemoveAll(other => other == null || other.finished);
+				foreach (iTween other in running.ToArray())
+					if (other.gameObject == gameObject && other.kind == kind) {
+						other.finished = true;
+						Destroy(other);
+					}
+				running.Add(this);
+			}
 			if (kind == Kind.Move || kind == Kind.Shake)
 				start = transform.localPosition;
 			else if (kind == Kind.Scale)

@@ -11,7 +11,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 
 	public struct Quaternion
@@ -29,6 +28,5 @@ namespace UnityEngine
 		public static Color green { get { return new Color(0f, 1f, 0f); } }
 		public static Color white { get { return new Color(1f, 1f, 1f); } }
 		public static Color black { get { return new Color(0f, 0f, 0f); } }
-		public override string ToString() { return "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")"; }
 	}
 }
