@@ -192,9 +192,12 @@ public static class Scenes
 		traffic.SetActive(false);
 
 		GameObject police = new GameObject("PoliceChase");
-		police.AddComponent<PoliceChaseHandler>();
+		PoliceChaseHandler chase = police.AddComponent<PoliceChaseHandler>();
+		chase.mf_ChaseSpeed = 80f;
+		chase.mf_EscapeDistance = 200f;
 		police.SetActive(false);
 		GameObject policeVehicle = new GameObject("PoliceVehicle");
+		policeVehicle.transform.localPosition = new Vector3(0f, 0f, -60f);
 		policeVehicle.SetActive(false);
 
 		Fill(Add<BikeControls>("BikeControls"));
@@ -302,7 +305,10 @@ public static class Scenes
 				level.m_FuelInfo.mf_FuelVal = 1f;
 				break;
 			case 5: Mission(level, Level_Info.MissionProperties.e_MissionType.Combos, 1 + grade, 90); break;
-			case 6: level.m_LevelType = Level_Info.e_LevelType.PoliceChase; break;
+			case 6:
+				level.m_LevelType = Level_Info.e_LevelType.PoliceChase;
+				level.m_FuelInfo.mi_TargetKMs = grade;
+				break;
 			default: level.ms_MissionTextstring = "Ride freely"; break;
 		}
 	}
