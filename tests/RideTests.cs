@@ -213,17 +213,17 @@ public class RideTests : Play
 	[Fact]
 	public void Job18_PoliceChaseIsEscapedAtTopSpeedAndBustsASlowerBike()
 	{
-		Transform police() => Level_Info.myScript.m_PoliceChaseInfo.mg_policeVehicle.transform;
+		float lead() => Pos(Bike.MyPlayer).z - Pos(Level_Info.myScript.m_PoliceChaseInfo.mg_policeVehicle).z;
 		GameManager game = Riding(1, 7);
 		Assert.True(Scenes.RunUntil(() => game.Canvas_LC.activeSelf, 60f));
 		Assert.True(Over(GameManager.GameState.LevelComplete) && game.BtnPanel_LC.activeSelf);
-		Assert.True(Pos(Bike.MyPlayer).z - police().localPosition.z >= 200f);
+		Assert.True(lead() >= 200f);
 
 		game = Riding(1, 7);
 		Bike.mf_TopSpeed = 60f;
 		Assert.True(Scenes.RunUntil(() => game.Canvas_LC.activeSelf, 60f));
 		Assert.True(Over(GameManager.GameState.LevelFail) && game.Panel_LF.activeSelf);
-		Assert.InRange(Pos(Bike.MyPlayer).z - police().localPosition.z, 0f, 60f / 3.6f * Scenes.Step);
+		Assert.InRange(lead(), 0f, 60f / 3.6f * Scenes.Step);
 	}
 
 	[Fact]
