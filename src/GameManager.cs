@@ -540,6 +540,7 @@ public class GameManager : MonoBehaviour {
 			}
 			// Combo pays 100 per near miss in the chain, e.g. the third in a row adds 300.
 			GameScore=GameScore+(myScript.Temp_NearMiss*100);
+			Count_TempTemp=0;
 		}
 		else
 		{

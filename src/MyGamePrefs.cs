@@ -22,7 +22,7 @@ public class MyGamePrefs : MonoBehaviour {
 	public static string Selected_MissionNo    = "Selected_MissionNoB";
 	public static string Level_Details         = "Level_DetailsA";
 	public static string Selected_DailyMission = "Selected_DailyMissionC";
-	public static string Selected_RoadWay      = "Selected_DailyMissionC";
+	public static string Selected_RoadWay      = "Selected_RoadWayC";
 	public static string Selected_Glove        = "Selected_GloveD";
 	public static string Unlkd_Missions        = "Unlkd_MissionA";
 	public static string Unlkd_DailyMissions   = "Unlkd_DailyMissionB";

@@ -100,6 +100,7 @@ public class Tween_Mode : MonoBehaviour {
 	/// the next in-animation moves them back.
 	/// </summary>
 	public void GameMode_Out () {
+	CancelInvoke("Move_Panel_Up");
 	AlphaScript.AlphFade(Ttl.gameObject, 0, .5f, 0, iTween.EaseType.linear , true); 
 	iTween.ScaleTo(Ttl.gameObject, iTween.Hash("x", 0, "y", 0, "time", .5f, "delay", 0,"easetype", iTween.EaseType.easeOutBounce));
 	iTween.MoveTo(Btn_Back.gameObject, iTween.Hash("x", -1500, "time", .5f, "islocal", true, "delay", 0,"easetype", iTween.EaseType.easeOutExpo));
