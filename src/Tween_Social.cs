@@ -5,12 +5,12 @@ using UnityEngine;
 /// </summary>
 public class Tween_Social : MonoBehaviour {
 
-	public static Tween_Social mysctiPt;
+	public static Tween_Social myScript;
 
 	public GameObject Panel_Social;
 
 	void Awake(){
-		mysctiPt=this;
+		myScript=this;
 	}
 
 	public void Panel_IN(){

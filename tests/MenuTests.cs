@@ -336,7 +336,7 @@ public class MenuTests : Play
 	{
 		MenuManager menu = Menu();
 		Assert.Equal("Sign In", menu.txt_SignIn.text);
-		GameObject panel = Tween_Social.mysctiPt.Panel_Social;
+		GameObject panel = Tween_Social.myScript.Panel_Social;
 		menu.Social_In();
 		Scenes.Run(1.2f);
 		PlayerPrefs.SetInt(MyGamePrefs.Total_Coins, 250);
