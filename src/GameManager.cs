@@ -87,7 +87,7 @@ public class GameManager : MonoBehaviour {
 	public GameObject Combo_Bar;
 	public Text Text_Combo;
 	[HideInInspector]
-	public int Count_TempTemp;
+	public int Count_PendingNearMiss;
 	[HideInInspector]
 	public int Temp_NearMiss;
 	private float TempBarValue;
@@ -527,7 +527,7 @@ public class GameManager : MonoBehaviour {
 	public void Check_Combo () {
 		
 		// Every near miss bumps both counters; a combo needs two or more before the bar times out.
-		Count_TempTemp++;
+		Count_PendingNearMiss++;
 		
 		if(Temp_NearMiss>=2)
 		{
@@ -540,13 +540,13 @@ public class GameManager : MonoBehaviour {
 			}
 			// Combo pays 100 per near miss in the chain, e.g. the third in a row adds 300.
 			GameScore=GameScore+(myScript.Temp_NearMiss*100);
-			Count_TempTemp=0;
+			Count_PendingNearMiss=0;
 		}
 		else
 		{
 			// A lone near miss adds 100 per pending count, then that count is cleared.
-			GameScore=GameScore+(myScript.Count_TempTemp*100);
-			Count_TempTemp=0;
+			GameScore=GameScore+(myScript.Count_PendingNearMiss*100);
+			Count_PendingNearMiss=0;
 		}
 	}
 	
